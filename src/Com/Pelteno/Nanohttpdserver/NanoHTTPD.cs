@@ -427,14 +427,102 @@ namespace Com.Pelteno.Nanohttpdserver {
 
 		static Delegate cb_start;
 		static IntPtr id_start;
+		#pragma warning disable 0169
+		static Delegate GetStartHandler ()
+		{
+			if (cb_start == null)
+				cb_start = JNINativeWrapper.CreateDelegate ((Action<IntPtr, IntPtr>) n_Start);
+			return cb_start;
+		}
+
+		static void n_Start (IntPtr jnienv, IntPtr native__this)
+		{
+			global::Com.Pelteno.Nanohttpdserver.NanoHTTPD __this = global::Java.Lang.Object.GetObject<global::Com.Pelteno.Nanohttpdserver.NanoHTTPD> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			__this.Start ();
+		}
+		#pragma warning restore 0169
+
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.pelteno.nanohttpdserver']/class[@name='NanoHTTPD']/method[@name='start' and count(parameter)=0]"
+		[Register ("start", "()V", "GetStartHandler")]
+		public virtual unsafe void Start ()
+		{
+			if (id_start == IntPtr.Zero)
+				id_start = JNIEnv.GetMethodID (class_ref, "start", "()V");
+			if (GetType () == ThresholdType)
+				JNIEnv.CallVoidMethod  (Handle, id_start);
+			else
+				JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "start", "()V"));
+		}
 
 		static Delegate cb_stop;
 		static IntPtr id_stop;
+		#pragma warning disable 0169
+		static Delegate GetStopHandler ()
+		{
+			if (cb_stop == null)
+				cb_stop = JNINativeWrapper.CreateDelegate ((Action<IntPtr, IntPtr>) n_Stop);
+			return cb_stop;
+		}
+
+		static void n_Stop (IntPtr jnienv, IntPtr native__this)
+		{
+			global::Com.Pelteno.Nanohttpdserver.NanoHTTPD __this = global::Java.Lang.Object.GetObject<global::Com.Pelteno.Nanohttpdserver.NanoHTTPD> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			__this.Stop ();
+		}
+		#pragma warning restore 0169
+
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.pelteno.nanohttpdserver']/class[@name='NanoHTTPD']/method[@name='stop' and count(parameter)=0]"
+		[Register ("stop", "()V", "GetStopHandler")]
+		public virtual unsafe void Stop ()
+		{
+			if (id_stop == IntPtr.Zero)
+				id_stop = JNIEnv.GetMethodID (class_ref, "stop", "()V");
+			if (GetType () == ThresholdType)
+				JNIEnv.CallVoidMethod  (Handle, id_stop);
+			else
+				JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "stop", "()V"));
+		}
 
 		static Delegate cb_unRegisterConnection_Ljava_net_Socket_;
 		static IntPtr id_unRegisterConnection_Ljava_net_Socket_;
+		#pragma warning disable 0169
+		static Delegate GetUnRegisterConnection_Ljava_net_Socket_Handler ()
+		{
+			if (cb_unRegisterConnection_Ljava_net_Socket_ == null)
+				cb_unRegisterConnection_Ljava_net_Socket_ = JNINativeWrapper.CreateDelegate ((Action<IntPtr, IntPtr, IntPtr>) n_UnRegisterConnection_Ljava_net_Socket_);
+			return cb_unRegisterConnection_Ljava_net_Socket_;
+		}
+
+		static void n_UnRegisterConnection_Ljava_net_Socket_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0)
+		{
+			global::Com.Pelteno.Nanohttpdserver.NanoHTTPD __this = global::Java.Lang.Object.GetObject<global::Com.Pelteno.Nanohttpdserver.NanoHTTPD> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::Java.Net.Socket p0 = global::Java.Lang.Object.GetObject<global::Java.Net.Socket> (native_p0, JniHandleOwnership.DoNotTransfer);
+			__this.UnRegisterConnection (p0);
+		}
+		#pragma warning restore 0169
+
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.pelteno.nanohttpdserver']/class[@name='NanoHTTPD']/method[@name='unRegisterConnection' and count(parameter)=1 and parameter[1][@type='java.net.Socket']]"
+		[Register ("unRegisterConnection", "(Ljava/net/Socket;)V", "GetUnRegisterConnection_Ljava_net_Socket_Handler")]
+		public virtual unsafe void UnRegisterConnection (global::Java.Net.Socket p0)
+		{
+			if (id_unRegisterConnection_Ljava_net_Socket_ == IntPtr.Zero)
+				id_unRegisterConnection_Ljava_net_Socket_ = JNIEnv.GetMethodID (class_ref, "unRegisterConnection", "(Ljava/net/Socket;)V");
+			if (GetType () == ThresholdType)
+				JNIEnv.CallVoidMethod  (Handle, id_unRegisterConnection_Ljava_net_Socket_, new JValue (p0));
+			else
+				JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "unRegisterConnection", "(Ljava/net/Socket;)V"), new JValue (p0));
+		}
 
 		static IntPtr id_wasStarted;
+		public bool WasStarted {
+			// Metadata.xml XPath method reference: path="/api/package[@name='com.pelteno.nanohttpdserver']/class[@name='NanoHTTPD']/method[@name='wasStarted' and count(parameter)=0]"
+			[Register ("wasStarted", "()Z", "GetWasStartedHandler")]
+			get {
+				if (id_wasStarted == IntPtr.Zero)
+					id_wasStarted = JNIEnv.GetMethodID (class_ref, "wasStarted", "()Z");
+				return JNIEnv.CallBooleanMethod  (Handle, id_wasStarted);
+			}
+		}
 
 	}
 }
