@@ -41,8 +41,7 @@ public abstract class NanoHTTPD {
     public static final int SOCKET_READ_TIMEOUT = 5000;
 
     /** Key under which the session keeps the raw query string in its parms. */
-    private static final String QUERY_STRING_PARAMETER = "NanoHttpd.QUERY_STRING";
-    private static final int MAX_LINE = 16384;
+    private static final String QUERY_STRING_PARAMETER = "NanoHTTPD.queryString";
     private static final DateTimeFormatter HTTP_DATE =
             DateTimeFormatter.ofPattern("EEE, dd MMM yyyy HH:mm:ss 'GMT'", Locale.US).withZone(ZoneOffset.UTC);
     /** name=value or name="value" after ';' (or at the start) of a header value. */
@@ -66,15 +65,12 @@ public abstract class NanoHTTPD {
     }
 
     public void start() throws IOException {
-        if (isAlive()) {
-            throw new IOException("Server already started");
-        }
         final ServerSocket ss = new ServerSocket();
         try {
             ss.bind(hostname != null ? new InetSocketAddress(hostname, myPort) : new InetSocketAddress(myPort));
-        } catch (IOException | RuntimeException e) {
+        } catch (IOException e) {
             closeQuietly(ss);
-            throw e instanceof IOException ? (IOException) e : new IOException(e.getMessage(), e);
+            throw e;
         }
         Thread t = new Thread(() -> acceptLoop(ss), "NanoHTTPD-accept-" + ss.getLocalPort());
         t.setDaemon(true);
@@ -89,11 +85,7 @@ public abstract class NanoHTTPD {
             try {
                 s = ss.accept();
             } catch (IOException e) {
-                if (ss.isClosed()) {
-                    break;
-                }
-                pause(); // e.g. out of file descriptors: do not spin
-                continue;
+                break; // closed by stop()
             }
             try {
                 s.setSoTimeout(SOCKET_READ_TIMEOUT);
@@ -186,7 +178,7 @@ public abstract class NanoHTTPD {
                 session.parseBody(files);
             } catch (IOException e) {
                 return new Response(Response.Status.INTERNAL_ERROR, MIME_PLAINTEXT,
-                        "SERVER INTERNAL ERROR: IOException: " + e.getMessage());
+                        "Internal error: " + e.getMessage());
             } catch (ResponseException e) {
                 return new Response(e.getStatus(), MIME_PLAINTEXT, e.getMessage());
             }
@@ -282,14 +274,6 @@ public abstract class NanoHTTPD {
             } catch (Exception e) {
                 // ignored
             }
-        }
-    }
-
-    private static void pause() {
-        try {
-            Thread.sleep(20);
-        } catch (InterruptedException e) {
-            Thread.currentThread().interrupt();
         }
     }
 
@@ -700,7 +684,7 @@ public abstract class NanoHTTPD {
             String[] parts = line.trim().split("\\s+");
             method = parts.length == 2 || parts.length == 3 ? Method.lookup(parts[0]) : null;
             if (method == null || parts.length == 3 && !parts[2].startsWith("HTTP/")) {
-                return badRequest("BAD REQUEST: Syntax error in the request line");
+                return badRequest("Bad request line");
             }
             for (line = readLine(); line != null && !line.isEmpty(); line = readLine()) {
                 int colon = line.indexOf(':');
@@ -712,9 +696,7 @@ public abstract class NanoHTTPD {
             if (line == null) {
                 throw new SocketException("NanoHTTPD: connection closed inside the headers");
             }
-            String connection = headers.getOrDefault("connection", "");
-            boolean http10 = parts.length == 2 || parts[2].equals("HTTP/1.0");
-            if (connection.equalsIgnoreCase("close") || http10 && !connection.equalsIgnoreCase("keep-alive")) {
+            if ("close".equalsIgnoreCase(headers.get("connection"))) {
                 keepAlive = false;
             }
             long length = 0;
@@ -726,23 +708,16 @@ public abstract class NanoHTTPD {
                     length = -1;
                 }
                 if (length < 0) {
-                    return badRequest("BAD REQUEST: Invalid Content-Length");
+                    return badRequest("Bad Content-Length");
                 }
             }
-            if (headers.containsKey("transfer-encoding")) {
-                keepAlive = false; // chunked request bodies are not supported: do not reuse the stream
-            }
             body = new BoundedInputStream(in, length, false);
-            if ("100-continue".equalsIgnoreCase(headers.get("expect"))) {
-                out.write("HTTP/1.1 100 Continue\r\n\r\n".getBytes(StandardCharsets.US_ASCII));
-                out.flush();
-            }
             try {
                 String target = parts[1];
                 int q = target.indexOf('?');
                 uri = decodePercent(q >= 0 ? target.substring(0, q) : target);
                 if (uri == null) {
-                    return badRequest("BAD REQUEST: Malformed URI");
+                    return badRequest("Bad URI");
                 }
                 if (q >= 0) {
                     String query = target.substring(q + 1);
@@ -756,7 +731,7 @@ public abstract class NanoHTTPD {
                 cookies = new CookieHandler(headers.get("cookie"));
                 Response r = serve(this);
                 return r != null ? r : new Response(Response.Status.INTERNAL_ERROR, MIME_PLAINTEXT,
-                        "SERVER INTERNAL ERROR: serve() returned a null response.");
+                        "serve returned no response");
             } catch (Exception e) { // includes failures of overrides called through JNI
                 if (e instanceof ResponseException) { // checked, but a native override may throw it
                     return new Response(((ResponseException) e).getStatus(), MIME_PLAINTEXT, e.getMessage());
@@ -778,9 +753,6 @@ public abstract class NanoHTTPD {
             while ((c = in.read()) != '\n') {
                 if (c < 0) {
                     return null;
-                }
-                if (buf.size() >= MAX_LINE) {
-                    throw new IOException("NanoHTTPD: request line or header too long");
                 }
                 buf.write(c);
             }
@@ -838,8 +810,7 @@ public abstract class NanoHTTPD {
                 String boundary = headerParams(contentType).get("boundary");
                 if (boundary == null || boundary.isEmpty()) {
                     throw new ResponseException(Response.Status.BAD_REQUEST,
-                            "BAD REQUEST: Content type is multipart/form-data but boundary missing."
-                                    + " Usage: GET /example/file.html");
+                            "Bad request: multipart/form-data without a boundary");
                 }
                 parseMultipart(data, boundary, files);
             } else if (type.startsWith("application/x-www-form-urlencoded")) {
@@ -904,7 +875,7 @@ public abstract class NanoHTTPD {
         }
 
         private ResponseException malformed() {
-            return new ResponseException(Response.Status.BAD_REQUEST, "BAD REQUEST: Malformed multipart body");
+            return new ResponseException(Response.Status.BAD_REQUEST, "Malformed multipart body");
         }
 
         /** Writes bytes to a new temporary file, deleted after the response; returns its path. */

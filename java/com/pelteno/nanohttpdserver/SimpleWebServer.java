@@ -15,7 +15,6 @@ import java.util.List;
 import java.util.Locale;
 import java.util.Map;
 import java.util.Objects;
-import java.util.ServiceConfigurationError;
 import java.util.ServiceLoader;
 import java.util.concurrent.ConcurrentHashMap;
 
@@ -53,15 +52,7 @@ public class SimpleWebServer extends NanoHTTPD {
 
     public SimpleWebServer(String host, int port, List<File> wwwroots, boolean quiet) {
         super(host, port);
-        List<File> roots = new ArrayList<>();
-        if (wwwroots != null) {
-            for (File f : wwwroots) {
-                if (f != null) { // a null root would mean the file system root
-                    roots.add(f);
-                }
-            }
-        }
-        this.rootDirs = roots;
+        this.rootDirs = new ArrayList<>(wwwroots);
         this.quiet = quiet;
         registerPlugins(Collections.emptyMap());
     }
@@ -72,39 +63,35 @@ public class SimpleWebServer extends NanoHTTPD {
             return;
         }
         pluginsRegistered = true;
-        try {
-            for (WebServerPluginInfo info : ServiceLoader.load(WebServerPluginInfo.class,
-                    SimpleWebServer.class.getClassLoader())) {
-                String[] mimeTypes = info.getMimeTypes();
-                for (String mime : mimeTypes == null ? new String[0] : mimeTypes) {
-                    WebServerPlugin plugin = info.getWebServerPlugin(mime);
-                    if (plugin == null) {
-                        continue;
-                    }
-                    plugin.initialize(options);
-                    String[] indexFiles = info.getIndexFilesForMimeType(mime);
-                    if (indexFiles != null) {
-                        List<String> names = INDEX_FILE_NAMES;
-                        for (String name : indexFiles) {
-                            if (name != null && !names.contains(name)) {
-                                names.add(name);
-                            }
-                        }
-                    }
-                    PLUGINS.put(mime, plugin);
-                    // "text/x-greeting" also maps the extension "greeting" (unless already in the table)
-                    int slash = mime.lastIndexOf('/');
-                    if (slash >= 0) {
-                        String ext = mime.substring(slash + 1).toLowerCase(Locale.ROOT);
-                        ext = ext.startsWith("x-") ? ext.substring(2) : ext;
-                        if (!ext.isEmpty()) {
-                            MIME_TYPES.putIfAbsent(ext, mime);
+        for (WebServerPluginInfo info : ServiceLoader.load(WebServerPluginInfo.class,
+                SimpleWebServer.class.getClassLoader())) {
+            String[] mimeTypes = info.getMimeTypes();
+            for (String mime : mimeTypes == null ? new String[0] : mimeTypes) {
+                WebServerPlugin plugin = info.getWebServerPlugin(mime);
+                if (plugin == null) {
+                    continue;
+                }
+                plugin.initialize(options);
+                String[] indexFiles = info.getIndexFilesForMimeType(mime);
+                if (indexFiles != null) {
+                    List<String> names = INDEX_FILE_NAMES;
+                    for (String name : indexFiles) {
+                        if (name != null && !names.contains(name)) {
+                            names.add(name);
                         }
                     }
                 }
+                PLUGINS.put(mime, plugin);
+                // "text/x-greeting" also maps the extension "greeting" (unless already in the table)
+                int slash = mime.lastIndexOf('/');
+                if (slash >= 0) {
+                    String ext = mime.substring(slash + 1).toLowerCase(Locale.ROOT);
+                    ext = ext.startsWith("x-") ? ext.substring(2) : ext;
+                    if (!ext.isEmpty()) {
+                        MIME_TYPES.putIfAbsent(ext, mime);
+                    }
+                }
             }
-        } catch (ServiceConfigurationError | RuntimeException e) {
-            System.err.println("SimpleWebServer: plugin registration failed: " + e);
         }
     }
 
@@ -130,7 +117,7 @@ public class SimpleWebServer extends NanoHTTPD {
             path = "/" + path;
         }
         if (path.contains("..")) {
-            return text(Response.Status.FORBIDDEN, "FORBIDDEN: Won't serve ../ for security reasons.");
+            return text(Response.Status.FORBIDDEN, "Forbidden: the path leaves the root folder");
         }
         File root = null;
         File file = null;
@@ -143,13 +130,13 @@ public class SimpleWebServer extends NanoHTTPD {
             }
         }
         if (file == null) {
-            return text(Response.Status.NOT_FOUND, "Error 404, file not found.");
+            return text(Response.Status.NOT_FOUND, "Not found");
         }
         if (file.isDirectory()) {
             if (!path.endsWith("/")) {
                 String location = encodePath(path + "/");
                 Response r = new Response(Response.Status.REDIRECT, MIME_HTML,
-                        "<html><body>Redirected: <a href=\"" + location + "\">" + escape(path + "/")
+                        "<html><body>Moved to <a href=\"" + location + "\">" + escape(path + "/")
                                 + "</a></body></html>");
                 r.addHeader("Location", location);
                 return r;
@@ -161,9 +148,6 @@ public class SimpleWebServer extends NanoHTTPD {
                     return serveFile(path + name, headers, index, root);
                 }
             }
-            if (!file.canRead()) {
-                return text(Response.Status.FORBIDDEN, "FORBIDDEN: No directory listing.");
-            }
             return new Response(Response.Status.OK, MIME_HTML, listDirectory(path, file));
         }
         return serveFile(path, headers, file, root);
@@ -174,9 +158,6 @@ public class SimpleWebServer extends NanoHTTPD {
         WebServerPlugin plugin = PLUGINS.get(mime);
         if (plugin != null && plugin.canServeUri(uri, root)) {
             return plugin.serveFile(uri, headers, file, mime);
-        }
-        if (!file.canRead()) {
-            return text(Response.Status.FORBIDDEN, "FORBIDDEN: Reading file failed.");
         }
         long length = file.length();
         String etag = "\"" + Integer.toHexString((file.getAbsolutePath() + file.lastModified() + length).hashCode())
@@ -215,7 +196,7 @@ public class SimpleWebServer extends NanoHTTPD {
             r.addHeader("Accept-Ranges", "bytes");
             return r;
         } catch (IOException e) {
-            return text(Response.Status.FORBIDDEN, "FORBIDDEN: Reading file failed.");
+            return text(Response.Status.FORBIDDEN, "Forbidden: the file can't be read");
         }
     }
 
@@ -308,12 +289,7 @@ public class SimpleWebServer extends NanoHTTPD {
             if ((a.equals("-h") || a.equals("--host")) && hasValue) {
                 host = args[++i];
             } else if ((a.equals("-p") || a.equals("--port")) && hasValue) {
-                try {
-                    port = Integer.parseInt(args[++i].trim());
-                } catch (NumberFormatException e) {
-                    System.err.println("Invalid port: " + args[i]);
-                    return;
-                }
+                port = Integer.parseInt(args[++i].trim());
             } else if ((a.equals("-d") || a.equals("--dir")) && hasValue) {
                 roots.add(new File(args[++i]));
             } else if (a.equals("-q") || a.equals("--quiet")) {
@@ -325,8 +301,6 @@ public class SimpleWebServer extends NanoHTTPD {
                 } else {
                     options.put(a.substring(3), "");
                 }
-            } else {
-                System.err.println("Ignoring argument: " + a);
             }
         }
         if (roots.isEmpty()) {
