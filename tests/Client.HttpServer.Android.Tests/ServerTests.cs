@@ -14,8 +14,9 @@ public class ServerTests {
 
 		public override Response Serve (IHTTPSession session)
 		{
-			if (session.Uri == "/fail")
-				throw new InvalidOperationException ("broken override");
+			string missing = session.Uri == "/fail" ? null : "";
+			if (missing.Length > 0) // a NullReferenceException on the Java server's thread
+				return null;
 			if (session.Uri == "/refuse")
 				throw new ResponseException (Status.Forbidden, "not for you");
 			var response = new Response (Status.Created, "text/plain", "hello " + session.Uri);

@@ -49,9 +49,10 @@ public class SimpleWebServerTests {
 			Assert.Equal (HttpStatusCode.MovedPermanently, folder.StatusCode);
 			Assert.Equal ("/sub/", folder.Headers.Location.OriginalString);
 
-			var pastEnd = new HttpRequestMessage (HttpMethod.Get, "/notes.txt");
-			pastEnd.Headers.Range = new RangeHeaderValue (50, null);
-			Assert.Equal (HttpStatusCode.RequestedRangeNotSatisfiable, (await client.SendAsync (pastEnd)).StatusCode);
+			// headers filled from C#, read by the Java server
+			var pastEnd = new JavaDictionary<string, string> { ["range"] = "bytes=50-" };
+			var none = new Dictionary<string, string> ();
+			Assert.Equal (NanoHTTPD.Response.Status.RangeNotSatisfiable, server.Serve ("/notes.txt", NanoHTTPD.Method.Get, pastEnd, none, none).GetStatus ());
 
 			var again = new HttpRequestMessage (HttpMethod.Get, "/notes.txt");
 			again.Headers.IfNoneMatch.Add ((await client.GetAsync ("/notes.txt")).Headers.ETag);
