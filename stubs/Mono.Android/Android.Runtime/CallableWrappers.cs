@@ -66,9 +66,7 @@ namespace Android.Runtime {
 
 		static void Compile (string name, string source)
 		{
-			string dir = JNIEnv.ClassesDir + "-src";
-			Directory.CreateDirectory (dir);
-			string file = Path.Combine (dir, name + ".java");
+			string file = Path.Combine (JNIEnv.ClassesDir, name + ".java");
 			File.WriteAllText (file, source);
 
 			IntPtr provider = JNIEnv.FindClass ("javax/tools/ToolProvider", ref provider_class);
