@@ -267,6 +267,14 @@ public abstract class NanoHTTPD {
         return m;
     }
 
+    /** Adds a "Name: value" line to the headers, the name in lower case. */
+    static void putHeader(Map<String, String> headers, String line) {
+        int colon = line.indexOf(':');
+        if (colon > 0) {
+            headers.put(line.substring(0, colon).trim().toLowerCase(Locale.ROOT), line.substring(colon + 1).trim());
+        }
+    }
+
     static void closeQuietly(AutoCloseable c) {
         if (c != null) {
             try {
@@ -687,11 +695,7 @@ public abstract class NanoHTTPD {
                 return badRequest("Bad request line");
             }
             for (line = readLine(); line != null && !line.isEmpty(); line = readLine()) {
-                int colon = line.indexOf(':');
-                if (colon > 0) {
-                    headers.put(line.substring(0, colon).trim().toLowerCase(Locale.ROOT),
-                            line.substring(colon + 1).trim());
-                }
+                putHeader(headers, line);
             }
             if (line == null) {
                 throw new SocketException("NanoHTTPD: connection closed inside the headers");
@@ -847,11 +851,7 @@ public abstract class NanoHTTPD {
                 String headerText = new String(data, headersStart + 2, Math.max(0, headersEnd - headersStart - 2),
                         StandardCharsets.UTF_8);
                 for (String h : headerText.split("\r\n")) {
-                    int colon = h.indexOf(':');
-                    if (colon > 0) {
-                        partHeaders.put(h.substring(0, colon).trim().toLowerCase(Locale.ROOT),
-                                h.substring(colon + 1).trim());
-                    }
+                    putHeader(partHeaders, h);
                 }
                 int contentStart = headersEnd + 4;
                 int contentEnd = indexOf(data, nextDelimiter, contentStart);
