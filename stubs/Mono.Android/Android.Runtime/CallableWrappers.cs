@@ -62,7 +62,7 @@ namespace Android.Runtime {
 			}
 		}
 
-		static IntPtr provider_class, id_getSystemJavaCompiler, id_run;
+		static IntPtr provider_class, tool_class, id_getSystemJavaCompiler, id_run;
 
 		static void Compile (string name, string source)
 		{
@@ -75,10 +75,9 @@ namespace Android.Runtime {
 			IntPtr javac = JNIEnv.CallStaticObjectMethod (provider, id_getSystemJavaCompiler);
 			if (javac == IntPtr.Zero)
 				throw new InvalidOperationException ("The JVM has no Java compiler (a JDK is needed)");
-			if (id_run == IntPtr.Zero)
-				id_run = JNIEnv.GetMethodID (JNIEnv.FindClass ("javax/tools/Tool"), "run", "(Ljava/io/InputStream;Ljava/io/OutputStream;Ljava/io/OutputStream;[Ljava/lang/String;)I");
 			IntPtr args = JNIEnv.NewArray (new [] { "-nowarn", "-encoding", "UTF-8", "-cp", JNIEnv.ClassPath, "-d", JNIEnv.ClassesDir, file });
-			int rc = JNIEnv.CallIntMethod (javac, id_run, new JValue (IntPtr.Zero), new JValue (IntPtr.Zero), new JValue (IntPtr.Zero), new JValue (args));
+			int rc = JNIEnv.CallIntMethod (javac, JNIEnv.Method ("javax/tools/Tool", ref tool_class, ref id_run, "run", "(Ljava/io/InputStream;Ljava/io/OutputStream;Ljava/io/OutputStream;[Ljava/lang/String;)I"),
+					new JValue (IntPtr.Zero), new JValue (IntPtr.Zero), new JValue (IntPtr.Zero), new JValue (args));
 			JNIEnv.DeleteLocalRef (args);
 			JNIEnv.DeleteLocalRef (javac);
 			if (rc != 0)

@@ -11,7 +11,7 @@ namespace Java.Util {
 
 	static class JavaCollections {
 
-		static IntPtr list_class, map_class, string_class, array_list_class, hash_map_class, array_list_ctor, hash_map_ctor;
+		static IntPtr list_class, map_class, collection_class, string_class, array_list_class, hash_map_class, array_list_ctor, hash_map_ctor;
 		static IntPtr id_size, id_get, id_set, id_add, id_add_at, id_remove_at, id_index_of, id_clear;
 		static IntPtr id_map_size, id_map_get, id_map_put, id_map_remove, id_contains_key, id_map_clear, id_key_set, id_to_array;
 
@@ -111,9 +111,7 @@ namespace Java.Util {
 		internal static Array Keys (IntPtr map, Type type)
 		{
 			IntPtr set = JNIEnv.CallObjectMethod (map, M (ref id_key_set, "keySet", "()Ljava/util/Set;"));
-			if (id_to_array == IntPtr.Zero)
-				id_to_array = JNIEnv.GetMethodID (JNIEnv.FindClass ("java/util/Collection"), "toArray", "()[Ljava/lang/Object;");
-			IntPtr array = JNIEnv.CallObjectMethod (set, id_to_array);
+			IntPtr array = JNIEnv.CallObjectMethod (set, JNIEnv.Method ("java/util/Collection", ref collection_class, ref id_to_array, "toArray", "()[Ljava/lang/Object;"));
 			JNIEnv.DeleteLocalRef (set);
 			return JNIEnv.GetArray (array, JniHandleOwnership.TransferLocalRef, type);
 		}
