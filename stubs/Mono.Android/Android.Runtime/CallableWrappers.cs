@@ -66,10 +66,11 @@ namespace Android.Runtime {
 
 		static void Compile (string name, string source)
 		{
+			// FindClass comes first: it starts the JVM, which makes ClassesDir.
+			IntPtr provider = JNIEnv.FindClass ("javax/tools/ToolProvider", ref provider_class);
 			string file = Path.Combine (JNIEnv.ClassesDir, name + ".java");
 			File.WriteAllText (file, source);
 
-			IntPtr provider = JNIEnv.FindClass ("javax/tools/ToolProvider", ref provider_class);
 			if (id_getSystemJavaCompiler == IntPtr.Zero)
 				id_getSystemJavaCompiler = JNIEnv.GetStaticMethodID (provider, "getSystemJavaCompiler", "()Ljavax/tools/JavaCompiler;");
 			IntPtr javac = JNIEnv.CallStaticObjectMethod (provider, id_getSystemJavaCompiler);
