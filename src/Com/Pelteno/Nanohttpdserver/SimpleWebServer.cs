@@ -151,14 +151,18 @@ namespace Com.Pelteno.Nanohttpdserver {
 			if (id_main_arrayLjava_lang_String_ == IntPtr.Zero)
 				id_main_arrayLjava_lang_String_ = JNIEnv.GetStaticMethodID (class_ref, "main", "([Ljava/lang/String;)V");
 			IntPtr native_p0 = JNIEnv.NewArray (p0);
-			JValue* __args = stackalloc JValue [1];
-			__args [0] = new JValue (native_p0);
-			JNIEnv.CallStaticVoidMethod  (class_ref, id_main_arrayLjava_lang_String_, __args);
-			// After the call, any changes Java made to the array elements are copied back into p0
-			// and the local array is released. When p0 is null, nothing is copied back.
-			if (p0 != null) {
-				JNIEnv.CopyArray (native_p0, p0);
-				JNIEnv.DeleteLocalRef (native_p0);
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (native_p0);
+				JNIEnv.CallStaticVoidMethod  (class_ref, id_main_arrayLjava_lang_String_, __args);
+			} finally {
+				// After the call, even one that throws, any changes Java made to the array elements
+				// are copied back into p0 and the local array is released. When p0 is null, nothing
+				// is copied back.
+				if (p0 != null) {
+					JNIEnv.CopyArray (native_p0, p0);
+					JNIEnv.DeleteLocalRef (native_p0);
+				}
 			}
 		}
 	}
