@@ -311,9 +311,10 @@ namespace Com.Pelteno.Nanohttpdserver
 					IntPtr __ret = JNIEnv.GetStaticObjectField (class_ref, DELETE_jfieldId);
 					return global::Java.Lang.Object.GetObject<Com.Pelteno.Nanohttpdserver.NanoHTTPD.Method> (__ret, JniHandleOwnership.TransferLocalRef);
 				}
-				set {
+				private set {
 					if (DELETE_jfieldId == IntPtr.Zero)
 						DELETE_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "DELETE", "Lcom/pelteno/nanohttpdserver/NanoHTTPD$Method;");
+				// Private: the Java field is a final enum constant, which no caller may replace.
 				// The managed value is turned into a temporary local reference for the store. It
 				// is released right after SetStaticField, since the Java field then holds its own
 				// reference.
@@ -332,7 +333,7 @@ namespace Com.Pelteno.Nanohttpdserver
 					IntPtr __ret = JNIEnv.GetStaticObjectField (class_ref, GET_jfieldId);
 					return global::Java.Lang.Object.GetObject<Com.Pelteno.Nanohttpdserver.NanoHTTPD.Method> (__ret, JniHandleOwnership.TransferLocalRef);
 				}
-				set {
+				private set {
 					if (GET_jfieldId == IntPtr.Zero)
 						GET_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "GET", "Lcom/pelteno/nanohttpdserver/NanoHTTPD$Method;");
 				IntPtr native_value = JNIEnv.ToLocalJniHandle (value);
@@ -350,7 +351,7 @@ namespace Com.Pelteno.Nanohttpdserver
 					IntPtr __ret = JNIEnv.GetStaticObjectField (class_ref, HEAD_jfieldId);
 					return global::Java.Lang.Object.GetObject<Com.Pelteno.Nanohttpdserver.NanoHTTPD.Method> (__ret, JniHandleOwnership.TransferLocalRef);
 				}
-				set {
+				private set {
 					if (HEAD_jfieldId == IntPtr.Zero)
 						HEAD_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "HEAD", "Lcom/pelteno/nanohttpdserver/NanoHTTPD$Method;");
 				IntPtr native_value = JNIEnv.ToLocalJniHandle (value);
@@ -368,7 +369,7 @@ namespace Com.Pelteno.Nanohttpdserver
 					IntPtr __ret = JNIEnv.GetStaticObjectField (class_ref, OPTIONS_jfieldId);
 					return global::Java.Lang.Object.GetObject<Com.Pelteno.Nanohttpdserver.NanoHTTPD.Method> (__ret, JniHandleOwnership.TransferLocalRef);
 				}
-				set {
+				private set {
 					if (OPTIONS_jfieldId == IntPtr.Zero)
 						OPTIONS_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "OPTIONS", "Lcom/pelteno/nanohttpdserver/NanoHTTPD$Method;");
 				IntPtr native_value = JNIEnv.ToLocalJniHandle (value);
@@ -386,7 +387,7 @@ namespace Com.Pelteno.Nanohttpdserver
 					IntPtr __ret = JNIEnv.GetStaticObjectField (class_ref, POST_jfieldId);
 					return global::Java.Lang.Object.GetObject<Com.Pelteno.Nanohttpdserver.NanoHTTPD.Method> (__ret, JniHandleOwnership.TransferLocalRef);
 				}
-				set {
+				private set {
 					if (POST_jfieldId == IntPtr.Zero)
 						POST_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "POST", "Lcom/pelteno/nanohttpdserver/NanoHTTPD$Method;");
 				IntPtr native_value = JNIEnv.ToLocalJniHandle (value);
@@ -404,7 +405,7 @@ namespace Com.Pelteno.Nanohttpdserver
 					IntPtr __ret = JNIEnv.GetStaticObjectField (class_ref, PUT_jfieldId);
 					return global::Java.Lang.Object.GetObject<Com.Pelteno.Nanohttpdserver.NanoHTTPD.Method> (__ret, JniHandleOwnership.TransferLocalRef);
 				}
-				set {
+				private set {
 					if (PUT_jfieldId == IntPtr.Zero)
 						PUT_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "PUT", "Lcom/pelteno/nanohttpdserver/NanoHTTPD$Method;");
 				IntPtr native_value = JNIEnv.ToLocalJniHandle (value);

@@ -458,11 +458,11 @@ namespace Com.Pelteno.Nanohttpdserver
 							IntPtr __ret = JNIEnv.GetStaticObjectField (class_ref, ACCEPTED_jfieldId);
 							return Java.Lang.Object.GetObject<global::Com.Pelteno.Nanohttpdserver.NanoHTTPD.Response.Status> (__ret, JniHandleOwnership.TransferLocalRef);
 						}
-						set {
+						private set {
 							if (ACCEPTED_jfieldId == IntPtr.Zero)
 								ACCEPTED_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "ACCEPTED", "Lcom/pelteno/nanohttpdserver/NanoHTTPD$Response$Status;");
-							// The setter writes to the Java static field itself, so every later
-							// read from either side sees the new object.
+							// Private: the Java field is a final enum constant, which no caller may
+							// replace.
 							IntPtr native_value = JNIEnv.ToLocalJniHandle (value);
 							JNIEnv.SetStaticField (class_ref, ACCEPTED_jfieldId, native_value);
 							// SetStaticField stores its own reference, so the temporary local one

@@ -24,18 +24,18 @@ namespace Com.Pelteno.Nanohttpdserver {
 						// resolved.
 						if (BAD_REQUEST_jfieldId == IntPtr.Zero)
 							BAD_REQUEST_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "BAD_REQUEST", "Lcom/pelteno/nanohttpdserver/NanoHTTPD$Response$Status;");
-						// The static field is read fresh on every access, so a value assigned
-						// through the setter is seen by later reads.
+						// The static field is read fresh on every access.
 						IntPtr __ret = JNIEnv.GetStaticObjectField (class_ref, BAD_REQUEST_jfieldId);
 						// TransferLocalRef makes the wrapper own the returned local reference,
 						// which keeps the JNI local table from growing on repeated reads.
 						return global::Java.Lang.Object.GetObject<global::Com.Pelteno.Nanohttpdserver.NanoHTTPD.Response.Status> (__ret, JniHandleOwnership.TransferLocalRef);
 					}
-					set {
+					private set {
 						if (BAD_REQUEST_jfieldId == IntPtr.Zero)
 							BAD_REQUEST_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "BAD_REQUEST", "Lcom/pelteno/nanohttpdserver/NanoHTTPD$Response$Status;");
-						// The managed value is turned into a temporary local handle; setting null
-						// stores a Java null.
+						// Private: the Java field is a final enum constant, which no caller may
+						// replace. The managed value is turned into a temporary local handle;
+						// setting null stores a Java null.
 						IntPtr native_value = JNIEnv.ToLocalJniHandle (value);
 						JNIEnv.SetStaticField (class_ref, BAD_REQUEST_jfieldId, native_value);
 						// SetStaticField keeps its own reference, so the temporary handle is
@@ -53,7 +53,7 @@ namespace Com.Pelteno.Nanohttpdserver {
 						IntPtr __ret = JNIEnv.GetStaticObjectField (class_ref, CREATED_jfieldId);
 						return global::Java.Lang.Object.GetObject<global::Com.Pelteno.Nanohttpdserver.NanoHTTPD.Response.Status> (__ret, JniHandleOwnership.TransferLocalRef);
 					}
-					set {
+					private set {
 						if (CREATED_jfieldId == IntPtr.Zero)
 							CREATED_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "CREATED", "Lcom/pelteno/nanohttpdserver/NanoHTTPD$Response$Status;");
 						IntPtr native_value = JNIEnv.ToLocalJniHandle (value);
@@ -71,7 +71,7 @@ namespace Com.Pelteno.Nanohttpdserver {
 						IntPtr __ret = JNIEnv.GetStaticObjectField (class_ref, FORBIDDEN_jfieldId);
 						return global::Java.Lang.Object.GetObject<global::Com.Pelteno.Nanohttpdserver.NanoHTTPD.Response.Status> (__ret, JniHandleOwnership.TransferLocalRef);
 					}
-					set {
+					private set {
 						if (FORBIDDEN_jfieldId == IntPtr.Zero)
 							FORBIDDEN_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "FORBIDDEN", "Lcom/pelteno/nanohttpdserver/NanoHTTPD$Response$Status;");
 						IntPtr native_value = JNIEnv.ToLocalJniHandle (value);
@@ -89,7 +89,7 @@ namespace Com.Pelteno.Nanohttpdserver {
 						IntPtr __ret = JNIEnv.GetStaticObjectField (class_ref, INTERNAL_ERROR_jfieldId);
 						return global::Java.Lang.Object.GetObject<global::Com.Pelteno.Nanohttpdserver.NanoHTTPD.Response.Status> (__ret, JniHandleOwnership.TransferLocalRef);
 					}
-					set {
+					private set {
 						if (INTERNAL_ERROR_jfieldId == IntPtr.Zero)
 							INTERNAL_ERROR_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "INTERNAL_ERROR", "Lcom/pelteno/nanohttpdserver/NanoHTTPD$Response$Status;");
 						IntPtr native_value = JNIEnv.ToLocalJniHandle (value);
@@ -107,7 +107,7 @@ namespace Com.Pelteno.Nanohttpdserver {
 						IntPtr __ret = JNIEnv.GetStaticObjectField (class_ref, METHOD_NOT_ALLOWED_jfieldId);
 						return global::Java.Lang.Object.GetObject<global::Com.Pelteno.Nanohttpdserver.NanoHTTPD.Response.Status> (__ret, JniHandleOwnership.TransferLocalRef);
 					}
-					set {
+					private set {
 						if (METHOD_NOT_ALLOWED_jfieldId == IntPtr.Zero)
 							METHOD_NOT_ALLOWED_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "METHOD_NOT_ALLOWED", "Lcom/pelteno/nanohttpdserver/NanoHTTPD$Response$Status;");
 						IntPtr native_value = JNIEnv.ToLocalJniHandle (value);
@@ -125,7 +125,7 @@ namespace Com.Pelteno.Nanohttpdserver {
 						IntPtr __ret = JNIEnv.GetStaticObjectField (class_ref, NOT_FOUND_jfieldId);
 						return global::Java.Lang.Object.GetObject<global::Com.Pelteno.Nanohttpdserver.NanoHTTPD.Response.Status> (__ret, JniHandleOwnership.TransferLocalRef);
 					}
-					set {
+					private set {
 						if (NOT_FOUND_jfieldId == IntPtr.Zero)
 							NOT_FOUND_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "NOT_FOUND", "Lcom/pelteno/nanohttpdserver/NanoHTTPD$Response$Status;");
 						IntPtr native_value = JNIEnv.ToLocalJniHandle (value);
@@ -143,7 +143,7 @@ namespace Com.Pelteno.Nanohttpdserver {
 						IntPtr __ret = JNIEnv.GetStaticObjectField (class_ref, NOT_MODIFIED_jfieldId);
 						return global::Java.Lang.Object.GetObject<global::Com.Pelteno.Nanohttpdserver.NanoHTTPD.Response.Status> (__ret, JniHandleOwnership.TransferLocalRef);
 					}
-					set {
+					private set {
 						if (NOT_MODIFIED_jfieldId == IntPtr.Zero)
 							NOT_MODIFIED_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "NOT_MODIFIED", "Lcom/pelteno/nanohttpdserver/NanoHTTPD$Response$Status;");
 						IntPtr native_value = JNIEnv.ToLocalJniHandle (value);
@@ -161,7 +161,7 @@ namespace Com.Pelteno.Nanohttpdserver {
 						IntPtr __ret = JNIEnv.GetStaticObjectField (class_ref, NO_CONTENT_jfieldId);
 						return global::Java.Lang.Object.GetObject<global::Com.Pelteno.Nanohttpdserver.NanoHTTPD.Response.Status> (__ret, JniHandleOwnership.TransferLocalRef);
 					}
-					set {
+					private set {
 						if (NO_CONTENT_jfieldId == IntPtr.Zero)
 							NO_CONTENT_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "NO_CONTENT", "Lcom/pelteno/nanohttpdserver/NanoHTTPD$Response$Status;");
 						IntPtr native_value = JNIEnv.ToLocalJniHandle (value);
@@ -179,7 +179,7 @@ namespace Com.Pelteno.Nanohttpdserver {
 						IntPtr __ret = JNIEnv.GetStaticObjectField (class_ref, OK_jfieldId);
 						return global::Java.Lang.Object.GetObject<global::Com.Pelteno.Nanohttpdserver.NanoHTTPD.Response.Status> (__ret, JniHandleOwnership.TransferLocalRef);
 					}
-					set {
+					private set {
 						if (OK_jfieldId == IntPtr.Zero)
 							OK_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "OK", "Lcom/pelteno/nanohttpdserver/NanoHTTPD$Response$Status;");
 						IntPtr native_value = JNIEnv.ToLocalJniHandle (value);
@@ -197,7 +197,7 @@ namespace Com.Pelteno.Nanohttpdserver {
 						IntPtr __ret = JNIEnv.GetStaticObjectField (class_ref, PARTIAL_CONTENT_jfieldId);
 						return global::Java.Lang.Object.GetObject<global::Com.Pelteno.Nanohttpdserver.NanoHTTPD.Response.Status> (__ret, JniHandleOwnership.TransferLocalRef);
 					}
-					set {
+					private set {
 						if (PARTIAL_CONTENT_jfieldId == IntPtr.Zero)
 							PARTIAL_CONTENT_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "PARTIAL_CONTENT", "Lcom/pelteno/nanohttpdserver/NanoHTTPD$Response$Status;");
 						IntPtr native_value = JNIEnv.ToLocalJniHandle (value);
@@ -215,7 +215,7 @@ namespace Com.Pelteno.Nanohttpdserver {
 						IntPtr __ret = JNIEnv.GetStaticObjectField (class_ref, RANGE_NOT_SATISFIABLE_jfieldId);
 						return global::Java.Lang.Object.GetObject<global::Com.Pelteno.Nanohttpdserver.NanoHTTPD.Response.Status> (__ret, JniHandleOwnership.TransferLocalRef);
 					}
-					set {
+					private set {
 						if (RANGE_NOT_SATISFIABLE_jfieldId == IntPtr.Zero)
 							RANGE_NOT_SATISFIABLE_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "RANGE_NOT_SATISFIABLE", "Lcom/pelteno/nanohttpdserver/NanoHTTPD$Response$Status;");
 						IntPtr native_value = JNIEnv.ToLocalJniHandle (value);
@@ -233,7 +233,7 @@ namespace Com.Pelteno.Nanohttpdserver {
 						IntPtr __ret = JNIEnv.GetStaticObjectField (class_ref, REDIRECT_jfieldId);
 						return global::Java.Lang.Object.GetObject<global::Com.Pelteno.Nanohttpdserver.NanoHTTPD.Response.Status> (__ret, JniHandleOwnership.TransferLocalRef);
 					}
-					set {
+					private set {
 						if (REDIRECT_jfieldId == IntPtr.Zero)
 							REDIRECT_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "REDIRECT", "Lcom/pelteno/nanohttpdserver/NanoHTTPD$Response$Status;");
 						IntPtr native_value = JNIEnv.ToLocalJniHandle (value);
@@ -251,7 +251,7 @@ namespace Com.Pelteno.Nanohttpdserver {
 						IntPtr __ret = JNIEnv.GetStaticObjectField (class_ref, UNAUTHORIZED_jfieldId);
 						return global::Java.Lang.Object.GetObject<global::Com.Pelteno.Nanohttpdserver.NanoHTTPD.Response.Status> (__ret, JniHandleOwnership.TransferLocalRef);
 					}
-					set {
+					private set {
 						if (UNAUTHORIZED_jfieldId == IntPtr.Zero)
 							UNAUTHORIZED_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "UNAUTHORIZED", "Lcom/pelteno/nanohttpdserver/NanoHTTPD$Response$Status;");
 						IntPtr native_value = JNIEnv.ToLocalJniHandle (value);
