@@ -10,15 +10,15 @@ namespace Com.Pelteno.Nanohttpdserver {
 
 		// Metadata.xml XPath field reference: path="/api/package[@name='com.pelteno.nanohttpdserver']/class[@name='NanoHTTPD']/field[@name='MIME_HTML']"
 		[Register ("MIME_HTML")]
-		public const string MimeHtml = (string) "text/html";
+		public const string MimeHtml = "text/html";
 
 		// Metadata.xml XPath field reference: path="/api/package[@name='com.pelteno.nanohttpdserver']/class[@name='NanoHTTPD']/field[@name='MIME_PLAINTEXT']"
 		[Register ("MIME_PLAINTEXT")]
-		public const string MimePlaintext = (string) "text/plain";
+		public const string MimePlaintext = "text/plain";
 
 		// Metadata.xml XPath field reference: path="/api/package[@name='com.pelteno.nanohttpdserver']/class[@name='NanoHTTPD']/field[@name='SOCKET_READ_TIMEOUT']"
 		[Register ("SOCKET_READ_TIMEOUT")]
-		public const int SocketReadTimeout = (int) 5000;
+		public const int SocketReadTimeout = 5000;
 		/// <summary>
 		/// This holds the cached class reference filled in by class_ref. It starts as zero until
 		/// the first lookup.
