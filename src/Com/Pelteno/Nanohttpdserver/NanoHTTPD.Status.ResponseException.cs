@@ -8,11 +8,11 @@ namespace Com.Pelteno.Nanohttpdserver {
 	public abstract partial class NanoHTTPD : global::Java.Lang.Object {
 
 
-		// Metadata.xml XPath class reference: path="/api/package[@name='com.pelteno.nanohttpdserver']/class[@name='NanoHTTPD']"
+		// Metadata.xml XPath class reference: path="/api/package[@name='com.pelteno.nanohttpdserver']/class[@name='NanoHTTPD.Response']"
 		public partial class Response : global::Java.Lang.Object {
 
 
-			// Metadata.xml XPath class reference: path="/api/package[@name='com.pelteno.nanohttpdserver']/class[@name='NanoHTTPD.Response']"
+			// Metadata.xml XPath class reference: path="/api/package[@name='com.pelteno.nanohttpdserver']/class[@name='NanoHTTPD.Response.Status']"
 			public sealed partial class Status : global::Java.Lang.Enum {
 
 
