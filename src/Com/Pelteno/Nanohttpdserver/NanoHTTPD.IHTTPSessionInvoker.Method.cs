@@ -308,8 +308,7 @@ namespace Com.Pelteno.Nanohttpdserver
 					if (DELETE_jfieldId == IntPtr.Zero)
 						DELETE_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "DELETE", "Lcom/pelteno/nanohttpdserver/NanoHTTPD$Method;");
 					// The static field is read fresh on every access. Only the field ID is cached.
-					IntPtr __ret = JNIEnv.GetStaticObjectField (class_ref, DELETE_jfieldId);
-					return global::Java.Lang.Object.GetObject<Com.Pelteno.Nanohttpdserver.NanoHTTPD.Method> (__ret, JniHandleOwnership.TransferLocalRef);
+					return global::Java.Lang.Object.GetObject<Com.Pelteno.Nanohttpdserver.NanoHTTPD.Method> (JNIEnv.GetStaticObjectField (class_ref, DELETE_jfieldId), JniHandleOwnership.TransferLocalRef);
 				}
 				private set {
 					if (DELETE_jfieldId == IntPtr.Zero)
@@ -330,8 +329,7 @@ namespace Com.Pelteno.Nanohttpdserver
 				get {
 					if (GET_jfieldId == IntPtr.Zero)
 						GET_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "GET", "Lcom/pelteno/nanohttpdserver/NanoHTTPD$Method;");
-					IntPtr __ret = JNIEnv.GetStaticObjectField (class_ref, GET_jfieldId);
-					return global::Java.Lang.Object.GetObject<Com.Pelteno.Nanohttpdserver.NanoHTTPD.Method> (__ret, JniHandleOwnership.TransferLocalRef);
+					return global::Java.Lang.Object.GetObject<Com.Pelteno.Nanohttpdserver.NanoHTTPD.Method> (JNIEnv.GetStaticObjectField (class_ref, GET_jfieldId), JniHandleOwnership.TransferLocalRef);
 				}
 				private set {
 					if (GET_jfieldId == IntPtr.Zero)
@@ -348,8 +346,7 @@ namespace Com.Pelteno.Nanohttpdserver
 				get {
 					if (HEAD_jfieldId == IntPtr.Zero)
 						HEAD_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "HEAD", "Lcom/pelteno/nanohttpdserver/NanoHTTPD$Method;");
-					IntPtr __ret = JNIEnv.GetStaticObjectField (class_ref, HEAD_jfieldId);
-					return global::Java.Lang.Object.GetObject<Com.Pelteno.Nanohttpdserver.NanoHTTPD.Method> (__ret, JniHandleOwnership.TransferLocalRef);
+					return global::Java.Lang.Object.GetObject<Com.Pelteno.Nanohttpdserver.NanoHTTPD.Method> (JNIEnv.GetStaticObjectField (class_ref, HEAD_jfieldId), JniHandleOwnership.TransferLocalRef);
 				}
 				private set {
 					if (HEAD_jfieldId == IntPtr.Zero)
@@ -366,8 +363,7 @@ namespace Com.Pelteno.Nanohttpdserver
 				get {
 					if (OPTIONS_jfieldId == IntPtr.Zero)
 						OPTIONS_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "OPTIONS", "Lcom/pelteno/nanohttpdserver/NanoHTTPD$Method;");
-					IntPtr __ret = JNIEnv.GetStaticObjectField (class_ref, OPTIONS_jfieldId);
-					return global::Java.Lang.Object.GetObject<Com.Pelteno.Nanohttpdserver.NanoHTTPD.Method> (__ret, JniHandleOwnership.TransferLocalRef);
+					return global::Java.Lang.Object.GetObject<Com.Pelteno.Nanohttpdserver.NanoHTTPD.Method> (JNIEnv.GetStaticObjectField (class_ref, OPTIONS_jfieldId), JniHandleOwnership.TransferLocalRef);
 				}
 				private set {
 					if (OPTIONS_jfieldId == IntPtr.Zero)
@@ -384,8 +380,7 @@ namespace Com.Pelteno.Nanohttpdserver
 				get {
 					if (POST_jfieldId == IntPtr.Zero)
 						POST_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "POST", "Lcom/pelteno/nanohttpdserver/NanoHTTPD$Method;");
-					IntPtr __ret = JNIEnv.GetStaticObjectField (class_ref, POST_jfieldId);
-					return global::Java.Lang.Object.GetObject<Com.Pelteno.Nanohttpdserver.NanoHTTPD.Method> (__ret, JniHandleOwnership.TransferLocalRef);
+					return global::Java.Lang.Object.GetObject<Com.Pelteno.Nanohttpdserver.NanoHTTPD.Method> (JNIEnv.GetStaticObjectField (class_ref, POST_jfieldId), JniHandleOwnership.TransferLocalRef);
 				}
 				private set {
 					if (POST_jfieldId == IntPtr.Zero)
@@ -402,8 +397,7 @@ namespace Com.Pelteno.Nanohttpdserver
 				get {
 					if (PUT_jfieldId == IntPtr.Zero)
 						PUT_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "PUT", "Lcom/pelteno/nanohttpdserver/NanoHTTPD$Method;");
-					IntPtr __ret = JNIEnv.GetStaticObjectField (class_ref, PUT_jfieldId);
-					return global::Java.Lang.Object.GetObject<Com.Pelteno.Nanohttpdserver.NanoHTTPD.Method> (__ret, JniHandleOwnership.TransferLocalRef);
+					return global::Java.Lang.Object.GetObject<Com.Pelteno.Nanohttpdserver.NanoHTTPD.Method> (JNIEnv.GetStaticObjectField (class_ref, PUT_jfieldId), JniHandleOwnership.TransferLocalRef);
 				}
 				private set {
 					if (PUT_jfieldId == IntPtr.Zero)

@@ -455,8 +455,7 @@ namespace Com.Pelteno.Nanohttpdserver
 								ACCEPTED_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "ACCEPTED", "Lcom/pelteno/nanohttpdserver/NanoHTTPD$Response$Status;");
 							// GetStaticObjectField returns a local reference. TransferLocalRef
 							// hands it to the wrapper, which releases it.
-							IntPtr __ret = JNIEnv.GetStaticObjectField (class_ref, ACCEPTED_jfieldId);
-							return Java.Lang.Object.GetObject<global::Com.Pelteno.Nanohttpdserver.NanoHTTPD.Response.Status> (__ret, JniHandleOwnership.TransferLocalRef);
+							return Java.Lang.Object.GetObject<global::Com.Pelteno.Nanohttpdserver.NanoHTTPD.Response.Status> (JNIEnv.GetStaticObjectField (class_ref, ACCEPTED_jfieldId), JniHandleOwnership.TransferLocalRef);
 						}
 						private set {
 							if (ACCEPTED_jfieldId == IntPtr.Zero)

@@ -25,10 +25,9 @@ namespace Com.Pelteno.Nanohttpdserver {
 						if (BAD_REQUEST_jfieldId == IntPtr.Zero)
 							BAD_REQUEST_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "BAD_REQUEST", "Lcom/pelteno/nanohttpdserver/NanoHTTPD$Response$Status;");
 						// The static field is read fresh on every access.
-						IntPtr __ret = JNIEnv.GetStaticObjectField (class_ref, BAD_REQUEST_jfieldId);
 						// TransferLocalRef makes the wrapper own the returned local reference,
 						// which keeps the JNI local table from growing on repeated reads.
-						return global::Java.Lang.Object.GetObject<global::Com.Pelteno.Nanohttpdserver.NanoHTTPD.Response.Status> (__ret, JniHandleOwnership.TransferLocalRef);
+						return global::Java.Lang.Object.GetObject<global::Com.Pelteno.Nanohttpdserver.NanoHTTPD.Response.Status> (JNIEnv.GetStaticObjectField (class_ref, BAD_REQUEST_jfieldId), JniHandleOwnership.TransferLocalRef);
 					}
 					private set {
 						if (BAD_REQUEST_jfieldId == IntPtr.Zero)
@@ -50,8 +49,7 @@ namespace Com.Pelteno.Nanohttpdserver {
 					get {
 						if (CREATED_jfieldId == IntPtr.Zero)
 							CREATED_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "CREATED", "Lcom/pelteno/nanohttpdserver/NanoHTTPD$Response$Status;");
-						IntPtr __ret = JNIEnv.GetStaticObjectField (class_ref, CREATED_jfieldId);
-						return global::Java.Lang.Object.GetObject<global::Com.Pelteno.Nanohttpdserver.NanoHTTPD.Response.Status> (__ret, JniHandleOwnership.TransferLocalRef);
+						return global::Java.Lang.Object.GetObject<global::Com.Pelteno.Nanohttpdserver.NanoHTTPD.Response.Status> (JNIEnv.GetStaticObjectField (class_ref, CREATED_jfieldId), JniHandleOwnership.TransferLocalRef);
 					}
 					private set {
 						if (CREATED_jfieldId == IntPtr.Zero)
@@ -68,8 +66,7 @@ namespace Com.Pelteno.Nanohttpdserver {
 					get {
 						if (FORBIDDEN_jfieldId == IntPtr.Zero)
 							FORBIDDEN_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "FORBIDDEN", "Lcom/pelteno/nanohttpdserver/NanoHTTPD$Response$Status;");
-						IntPtr __ret = JNIEnv.GetStaticObjectField (class_ref, FORBIDDEN_jfieldId);
-						return global::Java.Lang.Object.GetObject<global::Com.Pelteno.Nanohttpdserver.NanoHTTPD.Response.Status> (__ret, JniHandleOwnership.TransferLocalRef);
+						return global::Java.Lang.Object.GetObject<global::Com.Pelteno.Nanohttpdserver.NanoHTTPD.Response.Status> (JNIEnv.GetStaticObjectField (class_ref, FORBIDDEN_jfieldId), JniHandleOwnership.TransferLocalRef);
 					}
 					private set {
 						if (FORBIDDEN_jfieldId == IntPtr.Zero)
@@ -86,8 +83,7 @@ namespace Com.Pelteno.Nanohttpdserver {
 					get {
 						if (INTERNAL_ERROR_jfieldId == IntPtr.Zero)
 							INTERNAL_ERROR_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "INTERNAL_ERROR", "Lcom/pelteno/nanohttpdserver/NanoHTTPD$Response$Status;");
-						IntPtr __ret = JNIEnv.GetStaticObjectField (class_ref, INTERNAL_ERROR_jfieldId);
-						return global::Java.Lang.Object.GetObject<global::Com.Pelteno.Nanohttpdserver.NanoHTTPD.Response.Status> (__ret, JniHandleOwnership.TransferLocalRef);
+						return global::Java.Lang.Object.GetObject<global::Com.Pelteno.Nanohttpdserver.NanoHTTPD.Response.Status> (JNIEnv.GetStaticObjectField (class_ref, INTERNAL_ERROR_jfieldId), JniHandleOwnership.TransferLocalRef);
 					}
 					private set {
 						if (INTERNAL_ERROR_jfieldId == IntPtr.Zero)
@@ -104,8 +100,7 @@ namespace Com.Pelteno.Nanohttpdserver {
 					get {
 						if (METHOD_NOT_ALLOWED_jfieldId == IntPtr.Zero)
 							METHOD_NOT_ALLOWED_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "METHOD_NOT_ALLOWED", "Lcom/pelteno/nanohttpdserver/NanoHTTPD$Response$Status;");
-						IntPtr __ret = JNIEnv.GetStaticObjectField (class_ref, METHOD_NOT_ALLOWED_jfieldId);
-						return global::Java.Lang.Object.GetObject<global::Com.Pelteno.Nanohttpdserver.NanoHTTPD.Response.Status> (__ret, JniHandleOwnership.TransferLocalRef);
+						return global::Java.Lang.Object.GetObject<global::Com.Pelteno.Nanohttpdserver.NanoHTTPD.Response.Status> (JNIEnv.GetStaticObjectField (class_ref, METHOD_NOT_ALLOWED_jfieldId), JniHandleOwnership.TransferLocalRef);
 					}
 					private set {
 						if (METHOD_NOT_ALLOWED_jfieldId == IntPtr.Zero)
@@ -122,8 +117,7 @@ namespace Com.Pelteno.Nanohttpdserver {
 					get {
 						if (NOT_FOUND_jfieldId == IntPtr.Zero)
 							NOT_FOUND_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "NOT_FOUND", "Lcom/pelteno/nanohttpdserver/NanoHTTPD$Response$Status;");
-						IntPtr __ret = JNIEnv.GetStaticObjectField (class_ref, NOT_FOUND_jfieldId);
-						return global::Java.Lang.Object.GetObject<global::Com.Pelteno.Nanohttpdserver.NanoHTTPD.Response.Status> (__ret, JniHandleOwnership.TransferLocalRef);
+						return global::Java.Lang.Object.GetObject<global::Com.Pelteno.Nanohttpdserver.NanoHTTPD.Response.Status> (JNIEnv.GetStaticObjectField (class_ref, NOT_FOUND_jfieldId), JniHandleOwnership.TransferLocalRef);
 					}
 					private set {
 						if (NOT_FOUND_jfieldId == IntPtr.Zero)
@@ -140,8 +134,7 @@ namespace Com.Pelteno.Nanohttpdserver {
 					get {
 						if (NOT_MODIFIED_jfieldId == IntPtr.Zero)
 							NOT_MODIFIED_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "NOT_MODIFIED", "Lcom/pelteno/nanohttpdserver/NanoHTTPD$Response$Status;");
-						IntPtr __ret = JNIEnv.GetStaticObjectField (class_ref, NOT_MODIFIED_jfieldId);
-						return global::Java.Lang.Object.GetObject<global::Com.Pelteno.Nanohttpdserver.NanoHTTPD.Response.Status> (__ret, JniHandleOwnership.TransferLocalRef);
+						return global::Java.Lang.Object.GetObject<global::Com.Pelteno.Nanohttpdserver.NanoHTTPD.Response.Status> (JNIEnv.GetStaticObjectField (class_ref, NOT_MODIFIED_jfieldId), JniHandleOwnership.TransferLocalRef);
 					}
 					private set {
 						if (NOT_MODIFIED_jfieldId == IntPtr.Zero)
@@ -158,8 +151,7 @@ namespace Com.Pelteno.Nanohttpdserver {
 					get {
 						if (NO_CONTENT_jfieldId == IntPtr.Zero)
 							NO_CONTENT_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "NO_CONTENT", "Lcom/pelteno/nanohttpdserver/NanoHTTPD$Response$Status;");
-						IntPtr __ret = JNIEnv.GetStaticObjectField (class_ref, NO_CONTENT_jfieldId);
-						return global::Java.Lang.Object.GetObject<global::Com.Pelteno.Nanohttpdserver.NanoHTTPD.Response.Status> (__ret, JniHandleOwnership.TransferLocalRef);
+						return global::Java.Lang.Object.GetObject<global::Com.Pelteno.Nanohttpdserver.NanoHTTPD.Response.Status> (JNIEnv.GetStaticObjectField (class_ref, NO_CONTENT_jfieldId), JniHandleOwnership.TransferLocalRef);
 					}
 					private set {
 						if (NO_CONTENT_jfieldId == IntPtr.Zero)
@@ -176,8 +168,7 @@ namespace Com.Pelteno.Nanohttpdserver {
 					get {
 						if (OK_jfieldId == IntPtr.Zero)
 							OK_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "OK", "Lcom/pelteno/nanohttpdserver/NanoHTTPD$Response$Status;");
-						IntPtr __ret = JNIEnv.GetStaticObjectField (class_ref, OK_jfieldId);
-						return global::Java.Lang.Object.GetObject<global::Com.Pelteno.Nanohttpdserver.NanoHTTPD.Response.Status> (__ret, JniHandleOwnership.TransferLocalRef);
+						return global::Java.Lang.Object.GetObject<global::Com.Pelteno.Nanohttpdserver.NanoHTTPD.Response.Status> (JNIEnv.GetStaticObjectField (class_ref, OK_jfieldId), JniHandleOwnership.TransferLocalRef);
 					}
 					private set {
 						if (OK_jfieldId == IntPtr.Zero)
@@ -194,8 +185,7 @@ namespace Com.Pelteno.Nanohttpdserver {
 					get {
 						if (PARTIAL_CONTENT_jfieldId == IntPtr.Zero)
 							PARTIAL_CONTENT_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "PARTIAL_CONTENT", "Lcom/pelteno/nanohttpdserver/NanoHTTPD$Response$Status;");
-						IntPtr __ret = JNIEnv.GetStaticObjectField (class_ref, PARTIAL_CONTENT_jfieldId);
-						return global::Java.Lang.Object.GetObject<global::Com.Pelteno.Nanohttpdserver.NanoHTTPD.Response.Status> (__ret, JniHandleOwnership.TransferLocalRef);
+						return global::Java.Lang.Object.GetObject<global::Com.Pelteno.Nanohttpdserver.NanoHTTPD.Response.Status> (JNIEnv.GetStaticObjectField (class_ref, PARTIAL_CONTENT_jfieldId), JniHandleOwnership.TransferLocalRef);
 					}
 					private set {
 						if (PARTIAL_CONTENT_jfieldId == IntPtr.Zero)
@@ -212,8 +202,7 @@ namespace Com.Pelteno.Nanohttpdserver {
 					get {
 						if (RANGE_NOT_SATISFIABLE_jfieldId == IntPtr.Zero)
 							RANGE_NOT_SATISFIABLE_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "RANGE_NOT_SATISFIABLE", "Lcom/pelteno/nanohttpdserver/NanoHTTPD$Response$Status;");
-						IntPtr __ret = JNIEnv.GetStaticObjectField (class_ref, RANGE_NOT_SATISFIABLE_jfieldId);
-						return global::Java.Lang.Object.GetObject<global::Com.Pelteno.Nanohttpdserver.NanoHTTPD.Response.Status> (__ret, JniHandleOwnership.TransferLocalRef);
+						return global::Java.Lang.Object.GetObject<global::Com.Pelteno.Nanohttpdserver.NanoHTTPD.Response.Status> (JNIEnv.GetStaticObjectField (class_ref, RANGE_NOT_SATISFIABLE_jfieldId), JniHandleOwnership.TransferLocalRef);
 					}
 					private set {
 						if (RANGE_NOT_SATISFIABLE_jfieldId == IntPtr.Zero)
@@ -230,8 +219,7 @@ namespace Com.Pelteno.Nanohttpdserver {
 					get {
 						if (REDIRECT_jfieldId == IntPtr.Zero)
 							REDIRECT_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "REDIRECT", "Lcom/pelteno/nanohttpdserver/NanoHTTPD$Response$Status;");
-						IntPtr __ret = JNIEnv.GetStaticObjectField (class_ref, REDIRECT_jfieldId);
-						return global::Java.Lang.Object.GetObject<global::Com.Pelteno.Nanohttpdserver.NanoHTTPD.Response.Status> (__ret, JniHandleOwnership.TransferLocalRef);
+						return global::Java.Lang.Object.GetObject<global::Com.Pelteno.Nanohttpdserver.NanoHTTPD.Response.Status> (JNIEnv.GetStaticObjectField (class_ref, REDIRECT_jfieldId), JniHandleOwnership.TransferLocalRef);
 					}
 					private set {
 						if (REDIRECT_jfieldId == IntPtr.Zero)
@@ -248,8 +236,7 @@ namespace Com.Pelteno.Nanohttpdserver {
 					get {
 						if (UNAUTHORIZED_jfieldId == IntPtr.Zero)
 							UNAUTHORIZED_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "UNAUTHORIZED", "Lcom/pelteno/nanohttpdserver/NanoHTTPD$Response$Status;");
-						IntPtr __ret = JNIEnv.GetStaticObjectField (class_ref, UNAUTHORIZED_jfieldId);
-						return global::Java.Lang.Object.GetObject<global::Com.Pelteno.Nanohttpdserver.NanoHTTPD.Response.Status> (__ret, JniHandleOwnership.TransferLocalRef);
+						return global::Java.Lang.Object.GetObject<global::Com.Pelteno.Nanohttpdserver.NanoHTTPD.Response.Status> (JNIEnv.GetStaticObjectField (class_ref, UNAUTHORIZED_jfieldId), JniHandleOwnership.TransferLocalRef);
 					}
 					private set {
 						if (UNAUTHORIZED_jfieldId == IntPtr.Zero)

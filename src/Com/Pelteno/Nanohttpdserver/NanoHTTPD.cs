@@ -203,8 +203,7 @@ namespace Com.Pelteno.Nanohttpdserver {
 		{
 			global::Com.Pelteno.Nanohttpdserver.NanoHTTPD __this = global::Java.Lang.Object.GetObject<global::Com.Pelteno.Nanohttpdserver.NanoHTTPD> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			string p0 = JNIEnv.GetString (native_p0, JniHandleOwnership.DoNotTransfer);
-			IntPtr __ret = JavaDictionary<string, global::System.Collections.Generic.IList<string>>.ToLocalJniHandle (__this.DecodeParameters (p0));
-			return __ret;
+			return JavaDictionary<string, global::System.Collections.Generic.IList<string>>.ToLocalJniHandle (__this.DecodeParameters (p0));
 		}
 		#pragma warning restore 0169
 
@@ -240,8 +239,7 @@ namespace Com.Pelteno.Nanohttpdserver {
 			global::Com.Pelteno.Nanohttpdserver.NanoHTTPD __this = global::Java.Lang.Object.GetObject<global::Com.Pelteno.Nanohttpdserver.NanoHTTPD> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			// The incoming map is wrapped without taking ownership, because Java still holds it.
 			global::System.Collections.Generic.IDictionary<string, string> p0 = JavaDictionary<string, string>.FromJniHandle (native_p0, JniHandleOwnership.DoNotTransfer);
-			IntPtr __ret = JavaDictionary<string, global::System.Collections.Generic.IList<string>>.ToLocalJniHandle (__this.DecodeParameters (p0));
-			return __ret;
+			return JavaDictionary<string, global::System.Collections.Generic.IList<string>>.ToLocalJniHandle (__this.DecodeParameters (p0));
 		}
 		#pragma warning restore 0169
 
@@ -278,8 +276,7 @@ namespace Com.Pelteno.Nanohttpdserver {
 			global::Com.Pelteno.Nanohttpdserver.NanoHTTPD __this = global::Java.Lang.Object.GetObject<global::Com.Pelteno.Nanohttpdserver.NanoHTTPD> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			string p0 = JNIEnv.GetString (native_p0, JniHandleOwnership.DoNotTransfer);
 			// NewString returns a local reference, which Java takes as the result of the call.
-			IntPtr __ret = JNIEnv.NewString (__this.DecodePercent (p0));
-			return __ret;
+			return JNIEnv.NewString (__this.DecodePercent (p0));
 		}
 		#pragma warning restore 0169
 
@@ -347,8 +344,7 @@ namespace Com.Pelteno.Nanohttpdserver {
 			global::Com.Pelteno.Nanohttpdserver.NanoHTTPD.IHTTPSession p0 = global::Java.Lang.Object.GetObject<global::Com.Pelteno.Nanohttpdserver.NanoHTTPD.IHTTPSession> (native_p0, JniHandleOwnership.DoNotTransfer);
 			// Whatever Response the override returns is handed back as a local reference. A null
 			// Response becomes a null handle.
-			IntPtr __ret = JNIEnv.ToLocalJniHandle (__this.Serve (p0));
-			return __ret;
+			return JNIEnv.ToLocalJniHandle (__this.Serve (p0));
 		}
 		#pragma warning restore 0169
 
@@ -359,12 +355,10 @@ namespace Com.Pelteno.Nanohttpdserver {
 		{
 			if (id_serve_Lcom_pelteno_nanohttpdserver_NanoHTTPD_IHTTPSession_ == IntPtr.Zero)
 				id_serve_Lcom_pelteno_nanohttpdserver_NanoHTTPD_IHTTPSession_ = JNIEnv.GetMethodID (class_ref, "serve", "(Lcom/pelteno/nanohttpdserver/NanoHTTPD$IHTTPSession;)Lcom/pelteno/nanohttpdserver/NanoHTTPD$Response;");
-			global::Com.Pelteno.Nanohttpdserver.NanoHTTPD.Response __ret;
 			if (GetType () == ThresholdType)
-				__ret = global::Java.Lang.Object.GetObject<global::Com.Pelteno.Nanohttpdserver.NanoHTTPD.Response> (JNIEnv.CallObjectMethod  (Handle, id_serve_Lcom_pelteno_nanohttpdserver_NanoHTTPD_IHTTPSession_, new JValue (p0)), JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::Com.Pelteno.Nanohttpdserver.NanoHTTPD.Response> (JNIEnv.CallObjectMethod  (Handle, id_serve_Lcom_pelteno_nanohttpdserver_NanoHTTPD_IHTTPSession_, new JValue (p0)), JniHandleOwnership.TransferLocalRef);
 			else
-				__ret = global::Java.Lang.Object.GetObject<global::Com.Pelteno.Nanohttpdserver.NanoHTTPD.Response> (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "serve", "(Lcom/pelteno/nanohttpdserver/NanoHTTPD$IHTTPSession;)Lcom/pelteno/nanohttpdserver/NanoHTTPD$Response;"), new JValue (p0)), JniHandleOwnership.TransferLocalRef);
-			return __ret;
+				return global::Java.Lang.Object.GetObject<global::Com.Pelteno.Nanohttpdserver.NanoHTTPD.Response> (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "serve", "(Lcom/pelteno/nanohttpdserver/NanoHTTPD$IHTTPSession;)Lcom/pelteno/nanohttpdserver/NanoHTTPD$Response;"), new JValue (p0)), JniHandleOwnership.TransferLocalRef);
 		}
 
 		static Delegate cb_serve_Ljava_lang_String_Lcom_pelteno_nanohttpdserver_NanoHTTPD_Method_Ljava_util_Map_Ljava_util_Map_Ljava_util_Map_;
@@ -386,8 +380,7 @@ namespace Com.Pelteno.Nanohttpdserver {
 			global::System.Collections.Generic.IDictionary<string, string> p2 = JavaDictionary<string, string>.FromJniHandle (native_p2, JniHandleOwnership.DoNotTransfer);
 			global::System.Collections.Generic.IDictionary<string, string> p3 = JavaDictionary<string, string>.FromJniHandle (native_p3, JniHandleOwnership.DoNotTransfer);
 			global::System.Collections.Generic.IDictionary<string, string> p4 = JavaDictionary<string, string>.FromJniHandle (native_p4, JniHandleOwnership.DoNotTransfer);
-			IntPtr __ret = JNIEnv.ToLocalJniHandle (__this.Serve (p0, p1, p2, p3, p4));
-			return __ret;
+			return JNIEnv.ToLocalJniHandle (__this.Serve (p0, p1, p2, p3, p4));
 		}
 		#pragma warning restore 0169
 

@@ -22,10 +22,9 @@ namespace Com.Pelteno.Nanohttpdserver {
 			get {
 				if (INDEX_FILE_NAMES_jfieldId == IntPtr.Zero)
 					INDEX_FILE_NAMES_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "INDEX_FILE_NAMES", "Ljava/util/List;");
-				IntPtr __ret = JNIEnv.GetStaticObjectField (class_ref, INDEX_FILE_NAMES_jfieldId);
 				// TransferLocalRef hands the returned local reference to the wrapper, so it is not
 				// deleted here.
-				return JavaList.FromJniHandle (__ret, JniHandleOwnership.TransferLocalRef);
+				return JavaList.FromJniHandle (JNIEnv.GetStaticObjectField (class_ref, INDEX_FILE_NAMES_jfieldId), JniHandleOwnership.TransferLocalRef);
 			}
 			set {
 				if (INDEX_FILE_NAMES_jfieldId == IntPtr.Zero)

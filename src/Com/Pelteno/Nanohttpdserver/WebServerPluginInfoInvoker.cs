@@ -54,8 +54,7 @@ namespace Com.Pelteno.Nanohttpdserver {
 		{
 			global::Com.Pelteno.Nanohttpdserver.IWebServerPluginInfo __this = global::Java.Lang.Object.GetObject<global::Com.Pelteno.Nanohttpdserver.IWebServerPluginInfo> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			string p0 = JNIEnv.GetString (native_p0, JniHandleOwnership.DoNotTransfer);
-			IntPtr __ret = JNIEnv.NewArray (__this.GetIndexFilesForMimeType (p0));
-			return __ret;
+			return JNIEnv.NewArray (__this.GetIndexFilesForMimeType (p0));
 		}
 #pragma warning restore 0169
 
@@ -108,8 +107,7 @@ namespace Com.Pelteno.Nanohttpdserver {
 		{
 			global::Com.Pelteno.Nanohttpdserver.IWebServerPluginInfo __this = global::Java.Lang.Object.GetObject<global::Com.Pelteno.Nanohttpdserver.IWebServerPluginInfo> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			string p0 = JNIEnv.GetString (native_p0, JniHandleOwnership.DoNotTransfer);
-			IntPtr __ret = JNIEnv.ToLocalJniHandle (__this.GetWebServerPlugin (p0));
-			return __ret;
+			return JNIEnv.ToLocalJniHandle (__this.GetWebServerPlugin (p0));
 		}
 #pragma warning restore 0169
 

@@ -116,8 +116,7 @@ namespace Com.Pelteno.Nanohttpdserver {
 			global::System.Collections.Generic.IDictionary<string, string> p1 = JavaDictionary<string, string>.FromJniHandle (native_p1, JniHandleOwnership.DoNotTransfer);
 			global::Java.IO.File p2 = global::Java.Lang.Object.GetObject<global::Java.IO.File> (native_p2, JniHandleOwnership.DoNotTransfer);
 			string p3 = JNIEnv.GetString (native_p3, JniHandleOwnership.DoNotTransfer);
-			IntPtr __ret = JNIEnv.ToLocalJniHandle (__this.ServeFile (p0, p1, p2, p3));
-			return __ret;
+			return JNIEnv.ToLocalJniHandle (__this.ServeFile (p0, p1, p2, p3));
 		}
 #pragma warning restore 0169
 
