@@ -129,7 +129,7 @@ namespace Com.Pelteno.Nanohttpdserver
 					global::Com.Pelteno.Nanohttpdserver.NanoHTTPD.Response __this = global::Java.Lang.Object.GetObject<global::Com.Pelteno.Nanohttpdserver.NanoHTTPD.Response> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
 					// The incoming stream reference belongs to the Java caller, so it is wrapped
 					// without taking ownership.
-					global::System.IO.Stream? p0 = InputStreamInvoker.FromJniHandle (native_p0, JniHandleOwnership.DoNotTransfer)!;
+					global::System.IO.Stream? p0 = InputStreamInvoker.FromJniHandle (native_p0, JniHandleOwnership.DoNotTransfer);
 					__this.Data = p0;
 				}
 #pragma warning restore 0169
@@ -256,7 +256,7 @@ namespace Com.Pelteno.Nanohttpdserver
 				static void n_SetRequestMethod_Lcom_pelteno_nanohttpdserver_NanoHTTPD_Method_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0)
 				{
 					global::Com.Pelteno.Nanohttpdserver.NanoHTTPD.Response __this = global::Java.Lang.Object.GetObject<global::Com.Pelteno.Nanohttpdserver.NanoHTTPD.Response> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
-					global::Com.Pelteno.Nanohttpdserver.NanoHTTPD.Method? p0 = Java.Lang.Object.GetObject<global::Com.Pelteno.Nanohttpdserver.NanoHTTPD.Method> (native_p0, JniHandleOwnership.DoNotTransfer)!;
+					global::Com.Pelteno.Nanohttpdserver.NanoHTTPD.Method? p0 = Java.Lang.Object.GetObject<global::Com.Pelteno.Nanohttpdserver.NanoHTTPD.Method> (native_p0, JniHandleOwnership.DoNotTransfer);
 					__this.RequestMethod = p0;
 				}
 #pragma warning restore 0169
@@ -300,8 +300,8 @@ namespace Com.Pelteno.Nanohttpdserver
 					global::Com.Pelteno.Nanohttpdserver.NanoHTTPD.Response __this = global::Java.Lang.Object.GetObject<global::Com.Pelteno.Nanohttpdserver.NanoHTTPD.Response> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
 					// The header name and value are copied to managed strings. The Java caller
 					// keeps ownership of the originals.
-					string? p0 = JNIEnv.GetString (native_p0, JniHandleOwnership.DoNotTransfer)!;
-					string? p1 = JNIEnv.GetString (native_p1, JniHandleOwnership.DoNotTransfer)!;
+					string? p0 = JNIEnv.GetString (native_p0, JniHandleOwnership.DoNotTransfer);
+					string? p1 = JNIEnv.GetString (native_p1, JniHandleOwnership.DoNotTransfer);
 					__this.AddHeader (p0, p1);
 				}
 #pragma warning restore 0169
@@ -405,7 +405,7 @@ namespace Com.Pelteno.Nanohttpdserver
 				{
 					global::Com.Pelteno.Nanohttpdserver.NanoHTTPD.Response __this = global::Java.Lang.Object.GetObject<global::Com.Pelteno.Nanohttpdserver.NanoHTTPD.Response> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
 					// The Status reference belongs to the Java caller and is only wrapped here.
-					global::Com.Pelteno.Nanohttpdserver.NanoHTTPD.Response.Status? p0 = Java.Lang.Object.GetObject<global::Com.Pelteno.Nanohttpdserver.NanoHTTPD.Response.Status> (native_p0, JniHandleOwnership.DoNotTransfer)!;
+					global::Com.Pelteno.Nanohttpdserver.NanoHTTPD.Response.Status? p0 = Java.Lang.Object.GetObject<global::Com.Pelteno.Nanohttpdserver.NanoHTTPD.Response.Status> (native_p0, JniHandleOwnership.DoNotTransfer);
 					__this.SetStatus (p0);
 				}
 #pragma warning restore 0169
